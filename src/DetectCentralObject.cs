@@ -167,8 +167,6 @@ public class DetectCentralObject : MonoBehaviour {
 		HarleyCoinLabel.text = " ";
 		HarleyBuyButton.GetComponentInChildren<UISlicedSprite>().spriteName = "Select_button";
 		PlayerPrefs.SetString("purchaseHarley", "purchased");
-		// This event is logged a second time on purchase, so it counts twice in analytics.
-		FlurryAndroid.logEvent("Harley is purchased ");
 		}
 		else 
 		{
@@ -230,7 +228,7 @@ public class DetectCentralObject : MonoBehaviour {
 
 	public void HomeButton()	
 	{
-		Application.LoadLevel("test");
+		Application.LoadLevel("BikeRacing");
 	}
 
 }

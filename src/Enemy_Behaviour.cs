@@ -27,7 +27,7 @@ public class Enemy_Behaviour : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(mainScript.gamestate == MainScript.State.Running)
+		if(mainScript.gamestate == GameState.Running)
 		{
 		transform.Translate(0,0,Time.deltaTime*Speed);
 		// The 2-unit margin lets the car leave view before it is destroyed.

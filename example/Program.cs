@@ -1,0 +1,104 @@
+// The start: does the Unity player's part. It registers the two scenes, loads "Init", runs frames
+// and takes typed commands on standard input (see README.md).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using Prime31;
+using UnityEngine;
+
+public static class Program {
+
+	public static void Main(string[] args) {
+		Start(Array.IndexOf(args, "--tilt") >= 0);
+		string line;
+		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+			Console.Write(Run(line));
+		PlayerPrefs.Save();
+	}
+
+	// A new run of the player: fresh engine, the scenes registered, "Init" loaded.
+	public static void Start(bool tilt) {
+		Engine.Reset();
+		FlurryAndroid.events.Clear();
+		Scenes.Tilt = tilt;
+		Engine.RegisterScene("Init", Scenes.Init);
+		Engine.RegisterScene("BikeRacing", Scenes.BikeRacing);
+		Engine.LoadLevel("Init");
+	}
+
+	// Runs one console command and returns what it prints.
+	public static string Run(string line) {
+		string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return "";
+		switch (words[0]) {
+		case "wait":
+			int frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 60);
+			for (int i = 0; i < frames; i++) Engine.Frame();
+			return "";
+		case "click":
+			GameObject target = GameObject.Find(words[1]);
+			if (target == null) return "no active object " + words[1] + "\n";
+			if (words.Length > 3) target.SendMessage(words[2], Argument(words[3]));
+			else target.SendMessage(words[2]);
+			return "";
+		case "key":
+			if (words[1] == "escape") Input.keysDown.Add(KeyCode.Escape);
+			return "";
+		case "steer":
+			Input.horizontal = float.Parse(words[1], CultureInfo.InvariantCulture);
+			return "";
+		case "tilt":
+			Input.acceleration = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), 0, 0);
+			return "";
+		case "touch":
+			Input.mouseHeld = Input.mouseDown = true;
+			return "";
+		case "release":
+			Input.mouseHeld = false;
+			Input.mouseUp = true;
+			return "";
+		case "background":
+			Engine.Broadcast("OnApplicationPause", true);
+			return "";
+		case "show":
+			return Show();
+		}
+		return "unknown command " + words[0] + "\n";
+	}
+
+	static object Argument(string text) {
+		bool b;
+		int i;
+		float f;
+		if (bool.TryParse(text, out b)) return b;
+		if (int.TryParse(text, out i)) return i;
+		if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) return f;
+		return text;
+	}
+
+	// The screen as text.
+	static string Show() {
+		StringBuilder screen = new StringBuilder();
+		foreach (UILabel label in GameObject.FindObjectsOfType(typeof(UILabel)))
+			screen.AppendLine("label " + label.gameObject.name + ": " + label.text);
+		foreach (UISprite sprite in GameObject.FindObjectsOfType(typeof(UISprite)))
+			screen.AppendLine("sprite " + sprite.gameObject.name + ": " + sprite.spriteName);
+		foreach (UISlider slider in GameObject.FindObjectsOfType(typeof(UISlider)))
+			screen.AppendLine("slider " + slider.gameObject.name + ": " + slider.sliderValue.ToString("0.00", CultureInfo.InvariantCulture));
+		foreach (string drawn in Engine.DrawGUI())
+			screen.AppendLine("gui " + drawn);
+		GameObject player = GameObject.Find("Player");
+		GameObject manager = GameObject.Find("GameManager");
+		if (player != null && manager != null)
+			screen.AppendLine("player " + player.transform.position + " " + manager.GetComponent<MainScript>().gamestate);
+		foreach (Transform t in GameObject.FindObjectsOfType(typeof(Transform)))
+			if (t.gameObject.tag != "Untagged") screen.AppendLine("tagged " + t.gameObject.tag + " " + t.gameObject.name + " " + t.position);
+		foreach (AudioSource source in GameObject.FindObjectsOfType(typeof(AudioSource)))
+			screen.AppendLine("audio " + source.gameObject.name + ": " + (source.clip == null ? "none" : source.clip.name) + (source.mute ? " muted" : ""));
+		screen.AppendLine("banner " + (AdMobAndroid.bannerShown ? "shown" : "hidden"));
+		foreach (KeyValuePair<string, int> e in FlurryAndroid.events)
+			screen.AppendLine("event " + e.Key + ": " + e.Value);
+		return screen.ToString();
+	}
+}
