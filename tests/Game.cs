@@ -34,6 +34,7 @@ public static class Game {
 	}
 
 	public static string Printed { get { return printed.ToString(); } }
+	public static T[] All<T>() where T : Component { return (T[])GameObject.FindObjectsOfType(typeof(T)); }
 	public static GameObject Find(string name) { return GameObject.Find(name); }
 	public static Vector3 Player { get { return Find("Player").transform.position; } }
 	public static MainScript Main { get { return Find("GameManager").GetComponent<MainScript>(); } }

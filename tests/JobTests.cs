@@ -6,8 +6,6 @@ using Xunit;
 // One test for each job of shared/jobs.md, driven as the console drives the game.
 public class JobTests {
 
-	static T[] All<T>() where T : Component { return (T[])GameObject.FindObjectsOfType(typeof(T)); }
-
 	[Fact]
 	public void Launch() {
 		Game.Begin();
@@ -71,10 +69,10 @@ public class JobTests {
 		Game.Begin();
 		PlayerPrefs.SetInt("TutorialComplete", 1);
 		Game.Run("wait 1");
-		float[] road = All<Platform_Behaviour>().Select(t => t.transform.position.z).OrderBy(z => z).ToArray();
+		float[] road = Game.All<Platform_Behaviour>().Select(t => t.transform.position.z).OrderBy(z => z).ToArray();
 		Assert.Equal(Enumerable.Range(0, 14).Select(i => i * 3.6f), road);
-		Assert.Equal(new[] { 36, 36.7, 37.4, 38.1, 38.8 }, All<CoinsScore>().Select(c => Math.Round(c.transform.position.z, 2)));
-		Enemy_Behaviour car = All<Enemy_Behaviour>().Single();
+		Assert.Equal(new[] { 36, 36.7, 37.4, 38.1, 38.8 }, Game.All<CoinsScore>().Select(c => Math.Round(c.transform.position.z, 2)));
+		Enemy_Behaviour car = Game.All<Enemy_Behaviour>().Single();
 		Assert.Equal(36, car.transform.position.z);
 		Game.Race();
 		Game.KeepBetweenLanes();
@@ -85,9 +83,9 @@ public class JobTests {
 		Assert.True(car.transform.position.z < Game.Find("MainCamera").transform.position.z - 2);
 		Game.Until(() => Game.Find("Player").GetComponent<Player_Behaviour>().IsTunnel, 25);
 		Assert.InRange(Game.Player.z, 79 * 3.6f, 80 * 3.6f);
-		Assert.Equal(14, All<Platform_Behaviour>().Length);
-		Assert.All(All<Platform_Behaviour>(), t => Assert.True(t.transform.position.z > Game.Player.z - 12));
-		Assert.All(All<CoinsScore>(), c => Assert.True(c.transform.position.z >= Game.Find("MainCamera").transform.position.z));
+		Assert.Equal(14, Game.All<Platform_Behaviour>().Length);
+		Assert.All(Game.All<Platform_Behaviour>(), t => Assert.True(t.transform.position.z > Game.Player.z - 12));
+		Assert.All(Game.All<CoinsScore>(), c => Assert.True(c.transform.position.z >= Game.Find("MainCamera").transform.position.z));
 		Game.Run("wait 1");
 		Transform camera = Game.Find("MainCamera").transform;
 		Assert.Equal(1.1f, camera.position.y, 1);
@@ -101,7 +99,7 @@ public class JobTests {
 	public void CoinsAndScore() {
 		Game.Begin();
 		Game.Race();
-		CoinsScore[] coins = All<CoinsScore>();
+		CoinsScore[] coins = Game.All<CoinsScore>();
 		Transform coin = coins[0].transform;
 		float turn = coin.eulerAngles.y;
 		ScoreManager score = Game.Find("GameManager").GetComponent<ScoreManager>();
@@ -131,10 +129,10 @@ public class JobTests {
 		Assert.Equal("5", Game.Label("PlayCoinLabel"));
 		Assert.InRange(Game.Find("MagnetProgressbar").GetComponent<UISlider>().sliderValue, 0.8f, 0.95f);
 		Assert.Equal(27, Game.Find("Player").GetComponent<PowerUpBehaviours>().NextPowerUpTime);
-		Game.Until(() => All<RotatePowerUp>().Length > 0, 5);
+		Game.Until(() => Game.All<RotatePowerUp>().Length > 0, 5);
 		Assert.Equal(10, Time.timeSinceLevelLoad, 1);
-		Transform powerUp = All<RotatePowerUp>().Single().transform;
-		Assert.Equal(All<Platform_Behaviour>().Max(t => t.transform.position.z) + 3.6f, powerUp.position.z);
+		Transform powerUp = Game.All<RotatePowerUp>().Single().transform;
+		Assert.Equal(Game.All<Platform_Behaviour>().Max(t => t.transform.position.z) + 3.6f, powerUp.position.z);
 		Assert.Contains(powerUp.position.x, new[] { 1.3f, 0.6f, 0, -0.6f, -1.3f });
 		Quaternion turn = powerUp.rotation;
 		Game.Run("wait 2.5");
@@ -254,7 +252,9 @@ public class JobTests {
 		Assert.Equal("Select_button", Game.Find("HarleyBuyButton").GetComponentInChildren<UISlicedSprite>().spriteName);
 		Assert.Equal("purchased", PlayerPrefs.GetString("purchaseHarley"));
 		Assert.Equal(1, FlurryAndroid.events["Harley is purchased "]);
-		Game.Run("click GaragePanel HomeButton", "wait 0.1", "click UIRoot OnMainMenuToGarage", "wait 0.1");
+		Game.Run("click GaragePanel HomeButton", "wait 0.1");
+		Assert.NotNull(Game.Find("MainMenuPanel"));
+		Game.Run("click UIRoot OnMainMenuToGarage", "wait 0.1");
 		Assert.Null(Game.Find("GarageSwipeTutorialHUD"));
 		Assert.Equal("check_selected", Game.Sprite("HarleySelectedImage"));
 		Game.Run("click GaragePanel OnGarageMenuToHomeMenu", "wait 0.1");
@@ -305,7 +305,7 @@ public class JobTests {
 		Assert.NotNull(Game.Find("MainMenuPanel"));
 	}
 
-	static Transform[] Triggers() { return All<Transform>().Where(t => t.gameObject.name == "EmptyCol(Clone)").ToArray(); }
+	static Transform[] Triggers() { return Game.All<Transform>().Where(t => t.gameObject.name == "EmptyCol(Clone)").ToArray(); }
 
 	[Fact]
 	public void Tutorial() {
@@ -314,7 +314,7 @@ public class JobTests {
 		Assert.Empty(Triggers());
 		Game.Run("wait 0.2");
 		Assert.Equal(new[] { 12f, 42f }, Triggers().Select(t => t.position.z));
-		Assert.Contains(All<Enemy_Behaviour>(), car => car.transform.position.z == 17);
+		Assert.Contains(Game.All<Enemy_Behaviour>(), car => car.transform.position.z == 17);
 		Game.Run("click UIRoot CallStartingCountDownWindow", "wait 4.4");
 		Game.KeepBetweenLanes();
 		Game.Until(() => Game.Find("TiltHUD") != null, 2);
