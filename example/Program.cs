@@ -77,15 +77,21 @@ public static class Program {
 		return text;
 	}
 
+	// A widget's object with its parent's name before it: "HarleyBuyButton/Background".
+	static string Name(Component widget) {
+		Transform parent = widget.transform.parent;
+		return (parent == null ? "" : parent.gameObject.name + "/") + widget.gameObject.name;
+	}
+
 	// The screen as text.
 	static string Show() {
 		StringBuilder screen = new StringBuilder();
 		foreach (UILabel label in GameObject.FindObjectsOfType(typeof(UILabel)))
-			screen.AppendLine("label " + label.gameObject.name + ": " + label.text);
+			screen.AppendLine("label " + Name(label) + ": " + label.text);
 		foreach (UISprite sprite in GameObject.FindObjectsOfType(typeof(UISprite)))
-			screen.AppendLine("sprite " + sprite.gameObject.name + ": " + sprite.spriteName);
+			screen.AppendLine("sprite " + Name(sprite) + ": " + sprite.spriteName);
 		foreach (UISlider slider in GameObject.FindObjectsOfType(typeof(UISlider)))
-			screen.AppendLine("slider " + slider.gameObject.name + ": " + slider.sliderValue.ToString("0.00", CultureInfo.InvariantCulture));
+			screen.AppendLine("slider " + Name(slider) + ": " + slider.sliderValue.ToString("0.00", CultureInfo.InvariantCulture));
 		foreach (string drawn in Engine.DrawGUI())
 			screen.AppendLine("gui " + drawn);
 		GameObject player = GameObject.Find("Player");

@@ -128,7 +128,12 @@ public class JobTests {
 		Game.Run("wait 0.5");
 		Assert.Equal("5", Game.Label("PlayCoinLabel"));
 		Assert.InRange(Game.Find("MagnetProgressbar").GetComponent<UISlider>().sliderValue, 0.8f, 0.95f);
-		Assert.Equal(27, Game.Find("Player").GetComponent<PowerUpBehaviours>().NextPowerUpTime);
+		PowerUpBehaviours powerUps = Game.Find("Player").GetComponent<PowerUpBehaviours>();
+		Assert.Equal(27, powerUps.NextPowerUpTime);
+		GameObject missed = Game.Place(Game.Manager.PowerUps[1], -1.3f, 2);
+		Game.Run("wait 1");
+		Assert.True(missed == null);
+		Assert.Equal(20, powerUps.NextPowerUpTime);
 		Game.Until(() => Game.All<RotatePowerUp>().Length > 0, 5);
 		Assert.Equal(10, Time.timeSinceLevelLoad, 1);
 		Transform powerUp = Game.All<RotatePowerUp>().Single().transform;

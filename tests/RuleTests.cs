@@ -148,4 +148,16 @@ public class RuleTests {
 		Assert.Equal(0, rear.transform.eulerAngles.y);
 		Assert.Equal(lane, front.transform.position.x);
 	}
+
+	[Fact]
+	public void TwoCarsARowAfterTwoMinutes() {
+		Game.Begin();
+		Game.Race();
+		Game.KeepBetweenLanes();
+		Game.Until(() => {
+			float top = Game.All<Platform_Behaviour>().Max(t => t.transform.position.z) + 3.6f;
+			return Game.All<Enemy_Behaviour>().Count(c => Math.Abs(c.transform.position.z - top) < 0.01f || Math.Abs(c.transform.position.z - top + 3.6f) < 0.01f) == 2;
+		}, 160);
+		Assert.InRange(Time.timeSinceLevelLoad, 120, 151);
+	}
 }

@@ -133,7 +133,6 @@ namespace UnityEngine {
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }
 		public override bool Equals(object other) { return other is Rect && this == (Rect)other; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ width.GetHashCode() ^ height.GetHashCode(); }
-		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.###}, {1:0.###}, {2:0.###}, {3:0.###})", x, y, width, height); }
 	}
 
 	public struct Color {
