@@ -100,8 +100,29 @@ public static class Program {
 			screen.AppendLine("player " + player.transform.position + " " + manager.GetComponent<MainScript>().gamestate);
 		foreach (Transform t in GameObject.FindObjectsOfType(typeof(Transform)))
 			if (t.gameObject.tag != "Untagged") screen.AppendLine("tagged " + t.gameObject.tag + " " + t.gameObject.name + " " + t.position);
+		if (player != null)
+			foreach (Transform t in player.transform.Descendants())
+				if (t != player.transform && t.gameObject.active) {
+					Animation animation = t.GetComponent<Animation>();
+					screen.AppendLine("on player: " + t.gameObject.name + (animation != null && animation.playing != null ? " playing " + animation.playing : ""));
+				}
 		foreach (AudioSource source in GameObject.FindObjectsOfType(typeof(AudioSource)))
-			screen.AppendLine("audio " + source.gameObject.name + ": " + (source.clip == null ? "none" : source.clip.name) + (source.mute ? " muted" : ""));
+			screen.AppendLine("audio " + source.gameObject.name + ": " + (source.clip == null ? "none" : source.clip.name) + (source.isPlaying ? "" : " stopped") + (source.mute ? " muted" : ""));
+		GameObject uiRoot = GameObject.Find("UIRoot");
+		if (uiRoot != null)
+			foreach (Transform panel in uiRoot.transform.children)
+				if (panel.gameObject.active) screen.AppendLine("panel " + panel.gameObject.name);
+		foreach (TweenPosition tween in GameObject.FindObjectsOfType(typeof(TweenPosition)))
+			screen.AppendLine("tween " + tween.gameObject.name + " " + tween.transform.localPosition);
+		foreach (Camera camera in GameObject.FindObjectsOfType(typeof(Camera)))
+			screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "camera {0} rect {1:0.00} {2:0.00} {3:0.00} {4:0.00} size {5:0.00}", camera.gameObject.name,
+				camera.rect.x, camera.rect.y, camera.rect.width, camera.rect.height, camera.orthographicSize));
+		List<float> road = new List<float>();
+		foreach (Platform_Behaviour segment in GameObject.FindObjectsOfType(typeof(Platform_Behaviour)))
+			road.Add(segment.transform.position.z);
+		road.Sort();
+		if (road.Count > 0)
+			screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "road {0} segments, z {1:0.00} to {2:0.00}", road.Count, road[0], road[road.Count - 1]));
 		screen.AppendLine("banner " + (AdMobAndroid.bannerShown ? "shown" : "hidden"));
 		foreach (KeyValuePair<string, int> e in FlurryAndroid.events)
 			screen.AppendLine("event " + e.Key + ": " + e.Value);
