@@ -32,23 +32,24 @@ public class MainScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Ends the current power-up after wait seconds; the state is read at that time, so picking up
-	/// another power-up first changes which one gets reset.
+	/// Ends the power-up picked up just before this call after wait seconds; the state goes back to
+	/// None unless another power-up was picked up since.
 	/// </summary>
 	IEnumerator ResetPowerUpCoroutine (float wait) {
+		PlayerState powerUp = playerState;
 		yield return new WaitForSeconds(wait);
 
-		if (playerState == PlayerState.Nitros) {
+		if (powerUp == PlayerState.Nitros) {
 			///reserved for nitro operation
 
-		} else if (playerState == PlayerState.Magnet) {
-			// playerState is left as Magnet here; only the shield branch sets it back to None.
+		} else if (powerUp == PlayerState.Magnet) {
 			attractCoins = false;
-		} else if (playerState == PlayerState.Shield) {
+		} else if (powerUp == PlayerState.Shield) {
 			Debug.Log("ghfhf");
-			playerState = PlayerState.None;
 			PlayerSheildAnim.active = false;
 		}
+		if (playerState == powerUp)
+			playerState = PlayerState.None;
 	}
 }
 

@@ -186,9 +186,8 @@ public class Player_Behaviour : MonoBehaviour {
 		}
 	}
 	private IEnumerator SpeedUp(float Delay){
-		// speed starts at 0 before the first Update, so the first call waits; a later call with
-		// speed at 12 or more stops the chain.
-		if (speed < 12) {
+		// Repeats until the run ends in a crash.
+		if (mainScript.gamestate != GameState.Dead) {
 			yield return new WaitForSeconds (Delay);
 			Debug.Log (NewSpeed + "  " + NitroSpeed + "  " + speed);
 			NewSpeed = NewSpeed + 0.5f;
