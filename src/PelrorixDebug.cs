@@ -43,13 +43,13 @@ public class PelrorixDebug : MonoBehaviour
 
 	static public void DrawBounds (Bounds b)
 	{
-		Vector3 min = b.center;
-		Vector3 max = b.center - b.extents;
-		Vector3 min2 = b.center + b.extents;
-		Debug.DrawLine(new Vector3(max.x, max.y, min.z), new Vector3(min2.x, max.y, min.z), Color.red);
-		Debug.DrawLine(new Vector3(max.x, max.y, min.z), new Vector3(max.x, min2.y, min.z), Color.red);
-		Debug.DrawLine(new Vector3(min2.x, max.y, min.z), new Vector3(min2.x, min2.y, min.z), Color.red);
-		Debug.DrawLine(new Vector3(max.x, min2.y, min.z), new Vector3(min2.x, min2.y, min.z), Color.red);
+		Vector3 center = b.center;
+		Vector3 min = b.center - b.extents;
+		Vector3 max = b.center + b.extents;
+		Debug.DrawLine(new Vector3(min.x, min.y, center.z), new Vector3(max.x, min.y, center.z), Color.red);
+		Debug.DrawLine(new Vector3(min.x, min.y, center.z), new Vector3(min.x, max.y, center.z), Color.red);
+		Debug.DrawLine(new Vector3(max.x, min.y, center.z), new Vector3(max.x, max.y, center.z), Color.red);
+		Debug.DrawLine(new Vector3(min.x, max.y, center.z), new Vector3(max.x, max.y, center.z), Color.red);
 	}
 
 	/// <summary>
