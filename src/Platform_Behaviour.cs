@@ -9,7 +9,7 @@ public class Platform_Behaviour : MonoBehaviour {
 	private GameManager roadPlatform;
 
 	void Start () {
-		roadPlatform = GameObject.Find("GameManager").GetComponent<GameManager>() as GameManager;
+		roadPlatform = GameObject.Find("GameManager").GetComponent<GameManager>();
 	}
 
 	void Update () {

@@ -42,7 +42,7 @@ public class Player_Behaviour : MonoBehaviour {
 		virtualstore = gameManagerGO.GetComponent<VirtualStore>();
 		scoreManager = gameManagerGO.GetComponent<ScoreManager>();
 		gameManager = gameManagerGO.GetComponent<GameManager>();
-		AudiomanagerScriptRef = (AudiomanagerScript) GameObject.Find("MainCamera").transform.FindChild("AudioManager").GetComponent<AudiomanagerScript>();
+		AudiomanagerScriptRef = GameObject.Find("MainCamera").transform.FindChild("AudioManager").GetComponent<AudiomanagerScript>();
 		// Tries to raise both speeds by 0.5 after 80 to 99 seconds, then repeats.
 		StartCoroutine (SpeedUp (Random.Range(80,100)));
 

@@ -14,7 +14,7 @@ public class PowerUpBehaviours : MonoBehaviour {
 
 	void Start() {
 		mainScript = GameObject.Find("GameManager").GetComponent<MainScript>();
-		AudiomanagerScriptRef = (AudiomanagerScript) GameObject.Find("MainCamera").transform.FindChild("AudioManager").GetComponent<AudiomanagerScript>();
+		AudiomanagerScriptRef = GameObject.Find("MainCamera").transform.FindChild("AudioManager").GetComponent<AudiomanagerScript>();
 		virtualstore = GameObject.Find("GameManager").GetComponent<VirtualStore>();
 		NextPowerUpTime=20.0f;
 	}
