@@ -256,22 +256,18 @@ IEnumerator DeathAfterSomeTime(int coins, int distance) {
 
 	
 	/// <summary>
-	/// Counts down in 0.1 s steps, for 10 × _time steps in all. For example, 5 s gives 50 steps of
+	/// Counts down in 0.1 s steps, for 10 × time steps in all. For example, 5 s gives 50 steps of
 	/// 0.02 each, taking the slider from 1 to 0.
 	/// </summary>
-	IEnumerator StartTime(float _time, GameObject ProgressBar) {
+	IEnumerator StartTime(float time, GameObject ProgressBar) {
 		ProgressBar.GetComponent<UISlider>().sliderValue = 1;
 		int i = 0;
-		float time = _time;
-		float timeElapsed = 0;
 		float t = (1.0f / (10.0f * time));
 		
 		// The (int) cast truncates, so for fractional times the slider stops a little above 0.
 		while (i != (int)(10.0f * time)) {
 			ProgressBar.GetComponent<UISlider>().sliderValue -= t;
 			yield return new WaitForSeconds(0.1f);
-			timeElapsed += 0.1f;
-			string theTime = timeElapsed.ToString("0.0");
 				i++;
 		}
 		ProgressBar.SetActiveRecursively(false);

@@ -159,7 +159,7 @@ public class GameManager : MonoBehaviour {
 	IEnumerator GetCar () {
 		while (true) {
 			yield return new WaitForSeconds (2.0f);
-			GameObject enmy = (GameObject)Instantiate (EnemyVehicle [Random.Range (0, 4)], new Vector3 (lane [Random.Range (0, 3)], 0, TrackNo * TrackLength), Quaternion.identity);
+			Instantiate (EnemyVehicle [Random.Range (0, 4)], new Vector3 (lane [Random.Range (0, 3)], 0, TrackNo * TrackLength), Quaternion.identity);
 		}
 	}
 

@@ -32,9 +32,8 @@ public class ScoreManager : MonoBehaviour {
 
 		ScoredCoinLabel.text=CoinsScores.ToString();
 		ScoredDistanceLabel.text=((int)Distance).ToString();
-		int i = (int)Distance;
 		// Sends a Flurry event every frame for the current score band.
-		ScoreEventForFluryy(i);
+		ScoreEventForFluryy((int)Distance);
 		}
 	}
 
