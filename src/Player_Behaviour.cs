@@ -196,10 +196,10 @@ public class Player_Behaviour : MonoBehaviour {
 		}
 	}
 
-	private IEnumerator StopTut(float wait,GameObject TiltObject)
+	private IEnumerator StopTut(float wait,GameObject TutorialHUD)
 	{
 		yield return new WaitForSeconds(wait);
-		TiltObject.SetActiveRecursively(false);
+		TutorialHUD.SetActiveRecursively(false);
 	}
 
 	private IEnumerator TrafficLight(float Delay)
