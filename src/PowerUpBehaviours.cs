@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class PowerUpBehaviours : MonoBehaviour {
 
-	static System.Collections.Generic.Dictionary<string,int> am;
 	MainScript mainScript;
 	VirtualStore virtualstore;
 	public float NextPowerUpTime;
