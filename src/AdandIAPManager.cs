@@ -80,7 +80,7 @@ public class AdandIAPManager : MonoBehaviour {
         // duplicates.
         AdMobAndroidManager.interstitialReceivedAdEvent -= onInterstitialLoadedEvent;
         AdMobAndroidManager.interstitialFailedToReceiveAdEvent -= onInterstitialFailedEvent;
-        PelrorixDebug.Log("onInterstitialLoadedEvent");
+        NGUIDebug.Log("onInterstitialLoadedEvent");
         interstitialLoaded = true;
     }
 
@@ -88,7 +88,7 @@ public class AdandIAPManager : MonoBehaviour {
     {
         AdMobAndroidManager.interstitialReceivedAdEvent -= onInterstitialLoadedEvent;
         AdMobAndroidManager.interstitialFailedToReceiveAdEvent -= onInterstitialFailedEvent;
-        PelrorixDebug.Log("onInterstitialFailedEvent");
+        NGUIDebug.Log("onInterstitialFailedEvent");
         interstitialLoaded = false;
     }
 
@@ -112,7 +112,7 @@ public class AdandIAPManager : MonoBehaviour {
             // Requests one call early so the ad has time to load before the show call.
             if (interstitialCounter == interstitialFrequency - 1)
             {
-                PelrorixDebug.Log("RequestInterstitialAd"); 
+                NGUIDebug.Log("RequestInterstitialAd"); 
                 RequestInterstitialAd();
 
             }
@@ -120,10 +120,10 @@ public class AdandIAPManager : MonoBehaviour {
             {
                 // Resets even when no ad is ready, so a failed load skips a whole cycle.
                 interstitialCounter = 0;
-                PelrorixDebug.Log("isInterstitalReady" + AdMobAndroid.isInterstitalReady());
+                NGUIDebug.Log("isInterstitalReady" + AdMobAndroid.isInterstitalReady());
                 if (AdMobAndroid.isInterstitalReady())
                 {
-                    PelrorixDebug.Log("showInterstitialAd IPAD");
+                    NGUIDebug.Log("showInterstitialAd IPAD");
                     AdMobAndroid.displayInterstital();
                     interstitialLoaded = false;
                 }

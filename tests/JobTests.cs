@@ -351,11 +351,11 @@ public class JobTests {
 	public void OnScreenDebug() {
 		Game.Begin();
 		Game.Run("wait 1.5");
-		for (int i = 0; i < 25; i++) PelrorixDebug.Log("line " + i);
+		for (int i = 0; i < 25; i++) NGUIDebug.Log("line " + i);
 		string[] drawn = Game.Run("show").Split('\n').Where(l => l.StartsWith("gui _NGUI Debug: ")).ToArray();
 		Assert.Equal(Enumerable.Range(4, 21).Select(i => "gui _NGUI Debug: line " + i), drawn);
 		Assert.Contains("gui UIRoot: Time: 1", Game.Run("show"));
-		PelrorixDebug.DrawBounds(new Bounds(Vector3.zero, new Vector3(2, 2, 2)));
+		NGUIDebug.DrawBounds(new Bounds(Vector3.zero, new Vector3(2, 2, 2)));
 		Assert.Equal(4, Game.Printed.Split("DrawLine").Length - 1);
 	}
 

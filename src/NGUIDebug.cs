@@ -3,16 +3,16 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Basic on-screen log drawer.  Useful for mobile devices and easier debugging -- all without console commands.
-/// To use it, call PelrorixDebug.Log("your message");
+/// To use it, call NGUIDebug.Log("your message");
 /// </summary>
 
-public class PelrorixDebug : MonoBehaviour
+public class NGUIDebug : MonoBehaviour
 {
 	/// <summary>
 	/// Keeps at most 21 lines; the oldest line is dropped first.
 	/// </summary>
 	static List<string> mLines = new List<string>();
-	static PelrorixDebug mInstance = null;
+	static NGUIDebug mInstance = null;
 
 	/// <summary>
 	/// Add a new debug message to be drawn.
@@ -30,7 +30,7 @@ public class PelrorixDebug : MonoBehaviour
 			if (mInstance == null)
 			{
 				GameObject go = new GameObject("_NGUI Debug");
-				mInstance = go.AddComponent<PelrorixDebug>();
+				mInstance = go.AddComponent<NGUIDebug>();
 				DontDestroyOnLoad(go);
 			}
 		}
